@@ -1,0 +1,11 @@
+namespace Valtara.ElsaVia.Shared.Shared.Data
+{
+    public class ActivatableEntity
+    {
+        public bool IsActive { get; set; }
+
+        public ActivatableEntity()
+        {
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using Valtara.ElsaVia.Common.Enums;
+using Valtara.ElsaVia.Shared.Shared.Models.Views;
+using System;
+
+namespace Valtara.ElsaVia.Shared.Shared.Extensions
+{
+    public static class ProductViewModelExtensions
+    {
+        public static bool IsCarbide(this ProductViewModel product)
+        {
+            if (product != null)
+                return product.ProductTypeID == ProductTypeIDs.Carbide.GetHashCode();
+            return false;
+        }
+
+        public static bool IsDiamond(this ProductViewModel product)
+        {
+            if (product != null)
+                return product.ProductTypeID == ProductTypeIDs.DiamondPlus.GetHashCode();
+            return false;
+        }
+
+        public static string FormatDiameter(this ProductViewModel product)
+        {
+            if(product.ProductTypeID == 2)//and is Diamond...
+            {
+                return String.Format("{0:00.0}", product.HeadDiameter).Replace(".","");
+            }
+            else
+            {
+                return Convert.ToDecimal(String.Format("{0:0.00}", product.HeadDiameter)).ToString() + Char.ConvertFromUtf32(32) + "mm";
+            }
+        }
+
+        public static string FormatLength(this ProductViewModel product)
+        {
+            return Convert.ToDecimal(String.Format("{0:0.00}", product.HeadLength)).ToString() + Char.ConvertFromUtf32(32) + "mm";
+        }
+    }
+}
