@@ -170,7 +170,7 @@ namespace Valtara.ElsaVia.Windows
 			ClientVerifyDetailsViewModel result;
 
 			worker.ReportProgress(10);
-			result = ServiceManager.ProcessCloudDataUpdates(ApplicationIDs.MidwestProSample, AppSettings.CurrentAppVersionID, DataManager.GetCurrentDataVersionID()).Response;
+			result = ServiceManager.ProcessCloudDataUpdates(ApplicationIDs.WPF, AppSettings.CurrentAppVersionID, DataManager.GetCurrentDataVersionID()).Response;
 
 			// A null or empty Guid keeps the saved SessionGuid and leaves HasConnection false.
 			if (result.Guid != null && result.Guid != "")

@@ -1,4 +1,5 @@
 using Valtara.ElsaVia.Shared.Data.SQLite;
+using SQLite;
 using System.Xml.Serialization;
 
 namespace Valtara.ElsaVia.Shared.Shared.Data

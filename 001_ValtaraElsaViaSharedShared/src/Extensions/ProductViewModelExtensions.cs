@@ -16,7 +16,7 @@ namespace Valtara.ElsaVia.Shared.Shared.Extensions
         public static bool IsDiamond(this ProductViewModel product)
         {
             if (product != null)
-                return product.ProductTypeID == ProductTypeIDs.DiamondPlus.GetHashCode();
+                return product.ProductTypeID == ProductTypeIDs.Diamond.GetHashCode();
             return false;
         }
 

@@ -19,11 +19,11 @@ namespace Valtara.ElsaVia.Shared.Shared.Managers
         {
             // A list type other than the three handled here is ignored without error, so nothing
             // is saved.
-            if (myListType == MyListTypes.MyEmailSKU)
+            if (myListType == MyListTypes.EmailMyItemList)
                 AddEmailSKU(skuID);
-            else if (myListType == MyListTypes.MyBurLabelFormSKU)
+            else if (myListType == MyListTypes.MyBurLabels)
                 AddBurLabelSKU(skuID);
-            else if (myListType == MyListTypes.MyBurOrderFormSKU)
+            else if (myListType == MyListTypes.MyBurOrderForm)
                 AddBurOrderSKU(skuID);
         }
 
@@ -45,11 +45,11 @@ namespace Valtara.ElsaVia.Shared.Shared.Managers
         {
             // The id goes straight to DeleteItem for the matching entity type, with no lookup
             // first. A list type that is not handled deletes nothing.
-            if (myListType == MyListTypes.MyEmailSKU)
+            if (myListType == MyListTypes.EmailMyItemList)
                 DeleteEmailSKU(id);
-            else if (myListType == MyListTypes.MyBurLabelFormSKU)
+            else if (myListType == MyListTypes.MyBurLabels)
                 DeleteBurLabelSKU(id);
-            else if (myListType == MyListTypes.MyBurOrderFormSKU)
+            else if (myListType == MyListTypes.MyBurOrderForm)
                 DeleteBurOrderSKU(id);
         }
 
@@ -69,11 +69,11 @@ namespace Valtara.ElsaVia.Shared.Shared.Managers
         {
             // This returns only the SKUID of each saved row. Use GetTypeSKUs when the full view
             // models are needed.
-            if (myListType == MyListTypes.MyEmailSKU)
+            if (myListType == MyListTypes.EmailMyItemList)
                 return GetEmailSKUList();
-            else if (myListType == MyListTypes.MyBurLabelFormSKU)
+            else if (myListType == MyListTypes.MyBurLabels)
                 return GetBurLabelSKUList();
-            else if (myListType == MyListTypes.MyBurOrderFormSKU)
+            else if (myListType == MyListTypes.MyBurOrderForm)
                 return GetBurOrderSKUList();
 
             // Callers must handle null for an unhandled list type. An empty list means a handled
@@ -87,11 +87,11 @@ namespace Valtara.ElsaVia.Shared.Shared.Managers
         /// </summary>
         public static List<SKUViewModel> GetTypeSKUs(MyListTypes myListType)
         {
-            if (myListType == MyListTypes.MyEmailSKU)
+            if (myListType == MyListTypes.EmailMyItemList)
                 return FenreRoDatabase.GetEmailSKULists();
-            else if (myListType == MyListTypes.MyBurLabelFormSKU)
+            else if (myListType == MyListTypes.MyBurLabels)
                 return FenreRoDatabase.GetBurLabelSKUList();
-            else if (myListType == MyListTypes.MyBurOrderFormSKU)
+            else if (myListType == MyListTypes.MyBurOrderForm)
                 return FenreRoDatabase.GetBurOrderSKUList();
 
             // As in GetTypeSKUList, null here means the list type is not handled, not that the

@@ -134,24 +134,24 @@ namespace Valtara.ElsaVia.Shared.Shared.Managers
                 var responseCode = (ResponseCodes)clientVerifyViewModel.ResponseCode;
                 switch (responseCode)
                 {
-                    case ResponseCodes.VersionOld:
+                    case ResponseCodes.ApplicationOutOfDate:
                         var hasNewVersion = "The current version of your application is out of date with the " +
                             "current build of the application. No data updates can be made until you upgrade.";
                         e.Response = new ClientVerifyDetailsViewModel() { Message = hasNewVersion, ConfirmRequired = true };
                         break;
-                    case ResponseCodes.ApplicationUnauthenticated:
+                    case ResponseCodes.AuthenticationFailure:
                         var wasUnauthenticated = "The application could not be remotely authenticated, and therefore no " +
                             "data updates could be made. If this issue persists, look for upgrades first, and " +
                             "if that does not work seek technical help from Valtara.";
                         e.Response = new ClientVerifyDetailsViewModel() { Message = wasUnauthenticated, ConfirmRequired = true };
                         break;
-                    case ResponseCodes.BadInput:
+                    case ResponseCodes.InvalidApplicationData:
                         var badInput = "The remote update service responded that it received invalid application data, so " +
                             "no updates could be made. If this issue persists, look for upgrades first, and " +
                             "if that does not work seek technical help from Valtara.";
                         e.Response = new ClientVerifyDetailsViewModel() { Message = badInput, ConfirmRequired = true };
                         break;
-                    case ResponseCodes.NoUpdatesAvailable:
+                    case ResponseCodes.NoUpdatesRequired:
                         var upToDate = "Your application is up to date and requires no updates";
                         e.Response = new ClientVerifyDetailsViewModel() { Message = upToDate, ConfirmRequired = false, Guid = clientVerifyViewModel.Guid};
                         break;
@@ -185,11 +185,11 @@ namespace Valtara.ElsaVia.Shared.Shared.Managers
 
         public static bool SendTypeRequest(MyListTypes myListType, SKUEmailDTO dto)
         {
-            if (myListType == MyListTypes.SkuEmailList)
+            if (myListType == MyListTypes.EmailMyItemList)
                 return SendSKUEmailRequest(dto);
-            else if (myListType == MyListTypes.BurLabelForm)
+            else if (myListType == MyListTypes.MyBurLabels)
                 return SendBurLabelFormRequest(dto);
-            else if (myListType == MyListTypes.BurOrderForm)
+            else if (myListType == MyListTypes.MyBurOrderForm)
                 return SendBurOrderFormRequest(dto);
             else
                 return false;

@@ -11,8 +11,8 @@ using Valtara.ElsaVia.Shared.Shared.Managers;
 namespace Valtara.ElsaVia.Windows.Extensions
 {
     /// <summary>
-    /// Tile summarising one competitor product and its match. Only match types other than Radical
-    /// and NonStandard navigate to details.
+    /// Tile summarising one competitor product and its match. Only match types other than NoMatch
+    /// and NotFound navigate to details.
     /// </summary>
     public class ProductMatchButton : Button
     {
@@ -110,7 +110,7 @@ namespace Valtara.ElsaVia.Windows.Extensions
             grid.Children.Add(textBlockMatchDescription);
 
             // Render arrow
-            if (model.MatchTypeID != MatchTypeIDs.Radical && model.MatchTypeID != MatchTypeIDs.NonStandard)
+            if (model.MatchTypeID != MatchTypeIDs.NoMatch && model.MatchTypeID != MatchTypeIDs.NotFound)
             {
                 var textBlockArrow = new TextBlock
                 {

@@ -39,21 +39,22 @@ namespace Valtara.ElsaVia.Windows.Pages
 		}
 
 		/// <summary>
-		/// The email button maps to MyList, the order button to Cart and the label button to List.
+		/// The email button maps to EmailMyItemList, the order button to MyBurOrderForm and the label
+		/// button to MyBurLabels.
 		/// </summary>
 		private void AddToEmailListButton_Click(object sender, RoutedEventArgs e)
 		{
-			Helpers.Utility.Navigate (new AddToListDetails(product, productDisplay, MyListTypes.MyList));
+			Helpers.Utility.Navigate (new AddToListDetails(product, productDisplay, MyListTypes.EmailMyItemList));
 		}
 
 		private void AddToBurOrderListButton_Click(object sender, RoutedEventArgs e)
 		{
-			Helpers.Utility.Navigate (new AddToListDetails(product, productDisplay, MyListTypes.Cart));
+			Helpers.Utility.Navigate (new AddToListDetails(product, productDisplay, MyListTypes.MyBurOrderForm));
 		}
 
 		private void AddToBurLabelListButton_Click(object sender, RoutedEventArgs e)
 		{
-			Helpers.Utility.Navigate (new AddToListDetails(product, productDisplay, MyListTypes.List));
+			Helpers.Utility.Navigate (new AddToListDetails(product, productDisplay, MyListTypes.MyBurLabels));
 		}
 	}
 }

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Valtara.ElsaVia.Shared.Shared.Managers;
 using Valtara.ElsaVia.Shared.Shared.Models.Views;
-using Valtara.ElsaVia.Common.Resources;
 using Valtara.ElsaVia.Common.Models.DTOs;
 using Valtara.ElsaVia.Windows.Extensions;
 using System.Linq;

@@ -2,7 +2,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Valtara.ElsaVia.Shared.Shared.Managers;
-using Valtara.ElsaVia.Shared.Shared.Models;
 using Valtara.ElsaVia.Shared.Shared.Models.Views;
 using Valtara.ElsaVia.Windows.Helpers;
 

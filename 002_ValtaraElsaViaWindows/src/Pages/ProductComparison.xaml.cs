@@ -92,9 +92,9 @@ namespace Valtara.ElsaVia.Windows.Pages
             CompetitorLengthDataBlock.Text = cProduct.FormatLength();
             ValtaraLengthDataBlock.Text = dProduct.FormatLength();
 
-            // Only finishing discs show grit; every other product type relabels the row "Blades:"
-            // and shows blade counts.
-            if (cProduct.ProductTypeID == (int)ProductTypeIDs.FinishingDisc)
+            // Only diamonds show grit; every other product type relabels the row "Blades:" and shows
+            // blade counts.
+            if (cProduct.ProductTypeID == (int)ProductTypeIDs.Diamond)
             {
                 CompetitorGritBladeDataBlock.Text = cProduct.GritTypeName;
                 ValtaraGritBladeDataBlock.Text = dProduct.GritTypeName;

@@ -1,7 +1,6 @@
 using Valtara.ElsaVia.Common.Enums;
 using Valtara.ElsaVia.Shared.Shared.Extensions;
 using Valtara.ElsaVia.Shared.Shared.Managers;
-using Valtara.ElsaVia.Shared.Shared.Models.Entity;
 using Valtara.ElsaVia.Shared.Shared.Models.Views;
 using System;
 using System.Collections.Generic;

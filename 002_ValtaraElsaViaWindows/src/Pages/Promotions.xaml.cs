@@ -1,7 +1,6 @@
 using Valtara.ElsaVia.Shared.Shared.Managers;
 using Valtara.ElsaVia.Shared.Shared.Models.Views;
 using Valtara.ElsaVia.Windows.Helpers;
-using Valtara.ElsaVia.Windows.Models;
 using Valtara.ElsaVia.Windows.Properties;
 using System;
 using System.Collections.Generic;
@@ -11,9 +10,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
-using System.Web;
-using VIG.Framework.Core.Web;
-using VIG.Framework.Core.Web.Extensions;
 using Valtara.ElsaVia.Common.Constants;
 using Valtara.ElsaVia.Windows.Extensions;
 
@@ -28,7 +24,7 @@ namespace Valtara.ElsaVia.Windows.Pages
         /// A null productID lists every current promotion for the configured distributor; a value
         /// narrows the list to that product's promotions.
         /// </summary>
-        public Promotions(int? productID)
+        public Promotions(int? productID = null)
         {
             InitializeComponent();
             if (productID == null)

@@ -4,16 +4,12 @@ using Valtara.ElsaVia.Common.Models.DTOs;
 using Valtara.ElsaVia.Shared.Shared.Managers;
 using Valtara.ElsaVia.Shared.Shared.Models.Views;
 using Valtara.ElsaVia.Windows.Helpers;
-using Valtara.ElsaVia.Windows.Models;
 using Valtara.ElsaVia.Windows.Properties;
 using System;
 using System.Net.Mail;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using System.Web;
-using VIG.Framework.Core.Web;
-using VIG.Framework.Core.Web.Extensions;
 using VIG.Framework.Core.Extensions;
 
 namespace Valtara.ElsaVia.Windows.Pages

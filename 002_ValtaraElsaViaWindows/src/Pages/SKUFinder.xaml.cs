@@ -1,7 +1,6 @@
 using Valtara.ElsaVia.Shared.Shared.Extensions;
 using Valtara.ElsaVia.Shared.Shared.Managers;
 using Valtara.ElsaVia.Shared.Shared.Models.DTOs;
-using Valtara.ElsaVia.Shared.Shared.Models.Entity;
 using Valtara.ElsaVia.Shared.Shared.Models.Views;
 using Valtara.ElsaVia.Windows.Core;
 using Valtara.ElsaVia.Windows.Helpers;

@@ -1,5 +1,6 @@
 using System.Xml.Serialization;
 using Valtara.ElsaVia.Shared.Data.SQLite;
+using SQLite;
 
 namespace Valtara.ElsaVia.Shared.Shared.Data.Entities
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Xml.Serialization;
 using Valtara.ElsaVia.Shared.Data.SQLite;
+using SQLite;
 
 namespace Valtara.ElsaVia.Shared.Shared.Data.Entities
 {
