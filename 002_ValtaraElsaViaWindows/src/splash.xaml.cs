@@ -146,6 +146,8 @@ namespace Valtara.ElsaVia.Windows
 
 		private void VerifyConnections(object sender, DoWorkEventArgs e)
 		{
+			// ELSAVIA_SERVICE_URL, when set, points the program at another service.
+			var serviceUrl = Environment.GetEnvironmentVariable("ELSAVIA_SERVICE_URL");
 			if(!Connect.VerifyInternetConnection())
 			{
 				worker.ReportProgress(7);
@@ -153,7 +155,7 @@ namespace Valtara.ElsaVia.Windows
 				// starts the timer that opens the main window.
 				worker.CancelAsync();
 			}
-			else if(!Connect.VerifyWebService("http://service-host.example"))
+			else if(!Connect.VerifyWebService(string.IsNullOrEmpty(serviceUrl) ? "http://service-host.example" : serviceUrl))
 			{
 				worker.ReportProgress(8);
 				worker.CancelAsync();

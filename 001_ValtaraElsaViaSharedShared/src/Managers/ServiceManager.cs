@@ -122,7 +122,7 @@ namespace Valtara.ElsaVia.Shared.Shared.Managers
             var e = new DataUpdateFinishedEventArgs();
             try
             {
-                var hostUrl = "http://update-service.example/clientapi";
+                var hostUrl = GetHostUrl();
                 var client = new RestClient(hostUrl);
                 var request = new RestRequest { Resource = "/verify/verify", Method = Method.POST };
                 ClientVerifyDTO clientVerifyDTO = Manager.GetApplicationCredentials(applicationID);
@@ -284,7 +284,7 @@ namespace Valtara.ElsaVia.Shared.Shared.Managers
             var resourceFileDTO = new ResourceFileDTO() { Guid = guid };
             try
             {
-                var hostUrl = "http://update-service.example/clientapi";
+                var hostUrl = GetHostUrl();
                 var client = new RestClient(hostUrl);
                 var request = new RestRequest { Resource = "/Data/GetLatestVersionData", Method = Method.POST };
                 request.AddObject(guidDTO);
@@ -421,7 +421,7 @@ namespace Valtara.ElsaVia.Shared.Shared.Managers
         {
             try
             {
-                var hostUrl = "http://update-service.example/clientapi";
+                var hostUrl = GetHostUrl();
                 var client = new RestClient(hostUrl);
                 var response = client.Execute(request);
                 if ((response.ResponseStatus == ResponseStatus.Completed &&
@@ -443,7 +443,7 @@ namespace Valtara.ElsaVia.Shared.Shared.Managers
         {
             try
             {
-                var hostUrl = "http://update-service.example/clientapi";
+                var hostUrl = GetHostUrl();
                 var client = new RestClient(hostUrl);
                 var response = client.Execute(request);
                 if (response.ResponseStatus == ResponseStatus.Completed)
@@ -456,6 +456,16 @@ namespace Valtara.ElsaVia.Shared.Shared.Managers
             {
                 return false;
             }
+        }
+
+        /// <summary>
+        /// The service address: ELSAVIA_SERVICE_URL when it is set, read at each request, else the
+        /// maker's update service.
+        /// </summary>
+        private static string GetHostUrl()
+        {
+            var hostUrl = Environment.GetEnvironmentVariable("ELSAVIA_SERVICE_URL");
+            return string.IsNullOrEmpty(hostUrl) ? "http://update-service.example/clientapi" : hostUrl;
         }
 
         public static string GetResourceImagesPath()
