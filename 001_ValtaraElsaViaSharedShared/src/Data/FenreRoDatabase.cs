@@ -118,10 +118,13 @@ namespace Valtara.ElsaVia.Shared.Shared.Data
                 .OrderBy(t => t.Name).ToList().Select(db.ToBrandTypeViewModel).ToList());
         }
 
+        /// <summary>
+        /// The shape with the number of the maker's products of that shape.
+        /// </summary>
         public static ShapeViewModel GetShape(int shapeID)
         {
             return Run(db => db.Table<Shape>().Where(s => s.ShapeID == shapeID && s.IsActive).ToList()
-                .Select(s => db.ToShapeViewModel(s, db.ActiveProducts().Count(p => p.ShapeID == s.ShapeID))).FirstOrDefault());
+                .Select(s => db.ToShapeViewModel(s, db.ActiveProducts((int)ManufacturerIDs.Valtara).Count(p => p.ShapeID == s.ShapeID))).FirstOrDefault());
         }
 
         public static List<ShapeViewModel> GetManufacturerBrandTypeShapes(ManufacturerIDs manufacturerID, int brandTypeID)
