@@ -9,7 +9,7 @@ namespace Valtara.ElsaVia.Common
         /// </summary>
         public static bool ValidateEmailAddress(this string emailAddress)
         {
-            return new Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,3})+)$").Match(emailAddress).Success;
+            return new Regex(@"^([\w\.\-\+]+)@([\w\-]+)((\.(\w){2,})+)$").Match(emailAddress).Success;
         }
     }
 }

@@ -54,6 +54,8 @@ namespace Valtara.ElsaVia.Tests
             var badEmail = ValidRequest();
             badEmail.Email = "pat@clinic";
             Assert.Equal(new[] { "Please enter a valid email address" }, badEmail.Validate());
+            badEmail.Email = "pat+samples@clinic.dental";
+            Assert.Empty(badEmail.Validate());
 
             var longState = ValidRequest();
             longState.State = "North Carolina Piedmont Region";

@@ -465,7 +465,7 @@ namespace Valtara.ElsaVia.Shared.Shared.Managers
         private static string GetHostUrl()
         {
             var hostUrl = Environment.GetEnvironmentVariable("ELSAVIA_SERVICE_URL");
-            return string.IsNullOrEmpty(hostUrl) ? "http://update-service.example/clientapi" : hostUrl;
+            return string.IsNullOrEmpty(hostUrl) ? "https://update-service.example/clientapi" : hostUrl;
         }
 
         public static string GetResourceImagesPath()
