@@ -147,6 +147,11 @@ namespace Valtara.ElsaVia.Tests
             Assert.Contains("xml.elsavia.com", ResourceManager.GetEmbeddedResourceString(assembly, "SeedData.xml"));
             Assert.NotEmpty(ResourceManager.GetEmbeddedResourceBytes(assembly, "shape_round.png"));
             Assert.Throws<Exception>(() => ResourceManager.GetEmbeddedResourceStream(assembly, "no_such_file.xml"));
+
+            var twoAlike = typeof(CommonAndHelperTests).Assembly;
+            var round = ResourceManager.GetEmbeddedResourceBytes(assembly, "shape_round.png");
+            Assert.Equal(round, ResourceManager.GetEmbeddedResourceBytes(twoAlike, "Shape_Round.png"));
+            Assert.Equal(round, ResourceManager.GetEmbeddedResourceBytes(twoAlike, "shape_round.png\n      "));
         }
         #endregion Helpers
     }

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using Valtara.ElsaVia.Common.Enums;
 using Valtara.ElsaVia.Common.Models.DTOs;
+using Valtara.ElsaVia.Shared.Shared.Data;
 using Valtara.ElsaVia.Shared.Shared.Managers;
 using Valtara.ElsaVia.Shared.Shared.Models.DTOs;
 using Xunit;
@@ -55,6 +56,16 @@ namespace Valtara.ElsaVia.Tests
             File.Delete(newImage);
             try
             {
+                using (var locked = new FenreRoDatabase(FenreRoDatabase.DatabaseFilePath))
+                {
+                    locked.Execute("BEGIN IMMEDIATE");
+                    var unsaved = ServiceManager.ProcessCloudDataUpdates(ApplicationIDs.WPF, 3, DataManager.GetCurrentDataVersionID());
+                    locked.Execute("ROLLBACK");
+                    Assert.True(unsaved.ThrewException);
+                    Assert.NotEqual("Updates have been processed.", unsaved.Response.Message);
+                    Assert.True(unsaved.Response.ConfirmRequired);
+                }
+
                 var update = ServiceManager.ProcessCloudDataUpdates(ApplicationIDs.WPF, 3, DataManager.GetCurrentDataVersionID());
 
                 Assert.False(update.ThrewException);

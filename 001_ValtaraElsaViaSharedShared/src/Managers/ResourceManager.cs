@@ -32,8 +32,12 @@ namespace Valtara.ElsaVia.Shared.Shared.Managers
             var resource = resources.Where(x => x.EndsWith(resourceFileName, StringComparison.CurrentCultureIgnoreCase)).ToArray();
 
             // Handle odd issue from XML parsing instances where single ending quotes get garbaged and removed
+            // The stripped name is kept, so the loop below looks for the name that matched.
             if (!resource.Any())
-                resource = resources.Where(x => x.EndsWith(StripGarbageXMLValues(resourceFileName), StringComparison.CurrentCultureIgnoreCase)).ToArray();
+            {
+                resourceFileName = StripGarbageXMLValues(resourceFileName);
+                resource = resources.Where(x => x.EndsWith(resourceFileName, StringComparison.CurrentCultureIgnoreCase)).ToArray();
+            }
 
             // Both the raw name and the stripped name have found nothing at this point.
             if (!resource.Any())
@@ -47,7 +51,7 @@ namespace Valtara.ElsaVia.Shared.Shared.Managers
                 // We know our vendor never uses periods right before file extension
                 foreach (var r in resource)
                 {
-                    int start = r.LastIndexOf(resourceFileName);
+                    int start = r.LastIndexOf(resourceFileName, StringComparison.CurrentCultureIgnoreCase);
                     string possibleMatch = r.Remove(start, resourceFileName.Length);
 
                     // The first resource that passes wins, so the order of
@@ -71,7 +75,7 @@ namespace Valtara.ElsaVia.Shared.Shared.Managers
         {
             // Both helpers throw the same exceptions as GetEmbeddedResourceStream when the name is
             // missing or ambiguous.
-            Stream resourceStream = GetEmbeddedResourceStream(assembly, resourceFileName);
+            using (Stream resourceStream = GetEmbeddedResourceStream(assembly, resourceFileName))
             using (var memoryStream = new MemoryStream())
             {
                 resourceStream.CopyTo(memoryStream);

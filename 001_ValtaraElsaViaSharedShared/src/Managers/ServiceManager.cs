@@ -107,7 +107,8 @@ namespace Valtara.ElsaVia.Shared.Shared.Managers
                 var versionData = ServiceManager.GetSeedXmlData();
                 foreach (var resourceFile in versionData.ResourceFiles)
                 {
-                    WriteResourceFileToDisk(resourceFile.Name);
+                    if (!WriteResourceFileToDisk(resourceFile.Name))
+                        e.Exception = new IOException("The image " + resourceFile.Name + " could not be written.");
                 }
             }
             catch(Exception ex)
@@ -157,6 +158,13 @@ namespace Valtara.ElsaVia.Shared.Shared.Managers
                         break;
                     case ResponseCodes.UpdatesAvailable:
                         var saveResult = ProcessCloudDataUpdates(clientVerifyViewModel.Guid);
+                        // A refused or failed update keeps its own message instead of the success one.
+                        if (saveResult.Response != null || saveResult.ThrewException)
+                        {
+                            e.Exception = saveResult.Exception;
+                            e.Response = saveResult.Response ?? new ClientVerifyDetailsViewModel() { Message = saveResult.Exception.Message, ConfirmRequired = true, Guid = clientVerifyViewModel.Guid };
+                            break;
+                        }
                         e.Response = new ClientVerifyDetailsViewModel() 
                             { 
                                 Message = "Updates have been processed.",
@@ -291,6 +299,7 @@ namespace Valtara.ElsaVia.Shared.Shared.Managers
                 var response = client.Execute<VersionDataViewModel>(request);
                 if(response.Data.DataVersionID == 0)
                 {                    
+                    e.Response = new ClientVerifyDetailsViewModel();
                     e.Response.Message = "Updates are available for your device but the remote service was unable to process ";
                     e.Response.Message += "them. This could be due to a bad session variable. Try to restart the application. ";
                     e.Response.Message += "If the problem persists please seek technical help from Valtara";
@@ -317,8 +326,10 @@ namespace Valtara.ElsaVia.Shared.Shared.Managers
                             var resourceFileResponse = client.Execute<ResourceFileViewModel>(request);
                             System.IO.File.WriteAllBytes(filePath, Convert.FromBase64String(resourceFileResponse.Data.ImageAsBase64String));
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            // The other images are still fetched; the failure is reported afterwards.
+                            e.Exception = ex;
                         }
                     }
                 }
