@@ -25,6 +25,12 @@ namespace Valtara.ElsaVia.Windows
 			// Navigate to main menu
 			Utility.Navigate (new MainMenu ());
 
+			// The splash checks the connection after this constructor, so the flag is read on load.
+			this.Loaded += MainWindow_Loaded;
+		}
+
+		private void MainWindow_Loaded(object sender, RoutedEventArgs e)
+		{
 			// Connection active?
 			if (Settings.Default.HasConnection) {
 				// Set only when the flag is true; otherwise the text from the XAML stays.

@@ -133,7 +133,11 @@ namespace Valtara.ElsaVia.Windows
 
 				worker.ReportProgress(14);
 				result = ServiceManager.ProcessSeedImages();
-				worker.ReportProgress(15);
+				// Missing images don't stop the launch, but they are not reported as loaded.
+				if(result.ThrewException)
+					MessageBox.Show(result.Exception.Message);
+				else
+					worker.ReportProgress(15);
 			}
 			catch(Exception e)
 			{
@@ -200,12 +204,18 @@ namespace Valtara.ElsaVia.Windows
 			if (e.Cancelled) {
 				AddInfoText ("\nAutomatic application launch aborted");
 			}
+			else if (e.Error != null) {
+				// A step that threw is shown, then the main window opens as when the service
+				// can't be reached (code 8).
+				AddInfoText ("\n" + e.Error.Message);
+				ProgressUpdate (sender, new ProgressChangedEventArgs (8, null));
+			}
 		}
 
 		private void ProgressUpdate(object sender, ProgressChangedEventArgs e)
 		{
 			// A timer is built for every progress event but started only for codes 7, 8, 12 and
-			// 13. After two seconds it opens the main window.
+			// 13. After two seconds it opens the main window, once.
 			DispatcherTimer openApplicationTimer = new DispatcherTimer();
 			openApplicationTimer.Interval = TimeSpan.FromSeconds (2);
 			openApplicationTimer.Tick += GoToMainWindow;
@@ -343,6 +353,7 @@ namespace Valtara.ElsaVia.Windows
 		/// </summary>
 		public static void GoToMainWindow(object source, EventArgs e)
 		{
+			(source as DispatcherTimer).Stop();
 			Splash splash = App.splashWindow;
 
 			splash.Close();

@@ -20,8 +20,8 @@ namespace Valtara.ElsaVia.Windows.Helpers
         }
 
         /// <summary>
-        /// Returns true only if the URL opens. The stream is disposed at once. Only WebException is
-        /// mapped to false.
+        /// Returns true only if the URL opens. The stream and the client are disposed at once. Only
+        /// WebException is mapped to false.
         /// </summary>
         public static bool VerifyWebService(string url)
         {
@@ -36,6 +36,10 @@ namespace Valtara.ElsaVia.Windows.Helpers
             catch (WebException)
             {
                 return false;
+            }
+            finally
+            {
+                client.Dispose();
             }
         }
     }

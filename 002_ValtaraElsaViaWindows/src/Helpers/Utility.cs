@@ -11,7 +11,7 @@ namespace Valtara.ElsaVia.Windows.Helpers
 {
     /// <summary>
     /// Message boxes and navigation of the main window's frame. After each load, the back button
-    /// state and the page title are refreshed.
+    /// state and the page title are refreshed once; the load handler is never attached twice.
     /// </summary>
     public class Utility
     {
@@ -43,6 +43,7 @@ namespace Valtara.ElsaVia.Windows.Helpers
         public static void Navigate(object root)
         {
             var mainFrame = App.mainWindow.MainFrame;
+            mainFrame.NavigationService.LoadCompleted -= NavigationService_LoadCompleted;
             mainFrame.NavigationService.LoadCompleted += NavigationService_LoadCompleted;
             mainFrame.NavigationService.Navigate(root);
         }
@@ -55,6 +56,7 @@ namespace Valtara.ElsaVia.Windows.Helpers
             if (!mainFrame.NavigationService.CanGoBack)
                 return;
 
+            mainFrame.NavigationService.LoadCompleted -= NavigationService_LoadCompleted;
             mainFrame.NavigationService.LoadCompleted += NavigationService_LoadCompleted;
             mainFrame.NavigationService.GoBack();
         }
@@ -66,6 +68,7 @@ namespace Valtara.ElsaVia.Windows.Helpers
             if (!mainFrame.NavigationService.CanGoForward)
                 return;
 
+            mainFrame.NavigationService.LoadCompleted -= NavigationService_LoadCompleted;
             mainFrame.NavigationService.LoadCompleted += NavigationService_LoadCompleted;
             mainFrame.NavigationService.GoForward();
         }

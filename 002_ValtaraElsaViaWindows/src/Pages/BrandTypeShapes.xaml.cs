@@ -116,9 +116,9 @@ namespace Valtara.ElsaVia.Windows.Pages
                     // picture.
                     try
                     {
-                        // Uri needs an absolute path, hence the prefix. This is the process
-                        // working directory, which need not be the executable's folder.
-                        shapeImagePath = Environment.CurrentDirectory + @"\ResourceImages\" + s.FileName;
+                        // Uri needs an absolute path, hence the prefix: the ResourceImages folder
+                        // beside the program, where the images are written.
+                        shapeImagePath = ServiceManager.GetResourceImagesPath() + s.FileName;
                         shapeImage.Source = new BitmapImage(new Uri(shapeImagePath));
                     }
                     catch

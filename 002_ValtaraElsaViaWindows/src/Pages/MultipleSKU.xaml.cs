@@ -87,16 +87,28 @@ namespace Valtara.ElsaVia.Windows.Pages
                 sessionGUIDForObjects = Settings.Default.SessionGuid;
             }
 
-            var results =
-                ((DataManager.SearchCompetitorSKUsForMatches(searchParams, sessionGUIDForObjects)));
-            // Reported once the search returns, so the loading window closes before the results
-            // are shown.
-            worker.ReportProgress(99);
-            e.Result = results;
+            try
+            {
+                var results =
+                    ((DataManager.SearchCompetitorSKUsForMatches(searchParams, sessionGUIDForObjects)));
+                e.Result = results;
+            }
+            finally
+            {
+                // Reported once the search returns or throws, so the loading window closes before
+                // the results or the error are shown.
+                worker.ReportProgress(99);
+            }
         }
 
         private void SearchComplete(object sender, RunWorkerCompletedEventArgs e)
         {
+            // A search that threw has no result to read, so its error is shown instead.
+            if (e.Error != null)
+            {
+                Utility.ShowGenericException(e.Error);
+                return;
+            }
             UIHelper.MatchSearchResultSelection((List<CompetitorProductWithMatchesViewModel>)e.Result);
         }
     }

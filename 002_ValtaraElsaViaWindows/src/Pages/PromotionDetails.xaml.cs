@@ -1,3 +1,4 @@
+using Valtara.ElsaVia.Shared.Shared.Managers;
 using Valtara.ElsaVia.Shared.Shared.Models.Views;
 using System;
 using System.Windows;
@@ -25,9 +26,9 @@ namespace Valtara.ElsaVia.Windows.Pages
 
             if (promo.ImageName != null)
             {
-                // The path rests on the process's current working directory, not the executable's
-                // folder, so the image resolves only when that directory holds ResourceImages.
-                var path = Environment.CurrentDirectory + "\\ResourceImages\\" + promo.ImageName;
+                // The images are written to ResourceImages beside the program, whatever the
+                // working directory.
+                var path = ServiceManager.GetResourceImagesPath() + promo.ImageName;
 
                 PromotionImage.Source = new BitmapImage(new Uri(path));
             }

@@ -88,16 +88,28 @@ namespace Valtara.ElsaVia.Windows.Pages
             {
                 sessionGuid = Settings.Default.SessionGuid;
             }
-            var result = DataManager.SearchCompetitorSKUsForMatches(new CompetitorSKUSearchDTO { SKU1 = upc}, sessionGuid);
-
-            // Any value other than 1 closes the loading dialog.
-            this.worker.ReportProgress(99);
-
-            e.Result = result;
+            try
+            {
+                var result = DataManager.SearchCompetitorSKUsForMatches(new CompetitorSKUSearchDTO { SKU1 = upc}, sessionGuid);
+                e.Result = result;
+            }
+            finally
+            {
+                // Any value other than 1 closes the loading dialog, also when the search throws.
+                this.worker.ReportProgress(99);
+            }
         }
 
+        /// <summary>
+        /// A search that threw has no result to read, so its error is shown instead.
+        /// </summary>
         private void SearchComplete(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                Utility.ShowGenericException(e.Error);
+                return;
+            }
             UIHelper.MatchSearchResultSelection((List<CompetitorProductWithMatchesViewModel>)e.Result);
         }
 
