@@ -4,9 +4,9 @@ namespace Valtara.ElsaVia.Shared.Shared.Extensions
 {
     public static class StringExtensions
     {
-        public static bool IsNotNullOrEmpty(this string skuNumber)
+        public static bool IsNotNullOrEmpty(this string value)
         {
-            return skuNumber != null && skuNumber.Trim() != string.Empty;
+            return value != null && value.Trim() != string.Empty;
         }
     }
 }

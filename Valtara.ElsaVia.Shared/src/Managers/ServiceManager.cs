@@ -87,7 +87,7 @@ namespace Valtara.ElsaVia.Shared.Shared.Managers
                 var filePath = GetResourceFilePath(resourceImagesPath, fileName);
                 if (File.Exists(filePath) == false)
                 {
-                    var assembly = Assembly.GetAssembly(typeof(Valtara.ElsaVia.Shared.Shared.Managers.ResourceManager));
+                    var assembly = Assembly.GetAssembly(typeof(ResourceManager));
                     var image = ResourceManager.GetEmbeddedResourceBytes(assembly, fileName);
                     System.IO.File.WriteAllBytes(filePath, image);
                 }
@@ -277,8 +277,7 @@ namespace Valtara.ElsaVia.Shared.Shared.Managers
             //to ignore them and do the transform manually this way instead of letting the deserializer do it automatically.
             var serializer = new XmlSerializer(typeof(VersionDataViewModel), "xml.elsavia.com");
             var stringReader = new StringReader(xmlString);
-            var versionViewModel = (VersionDataViewModel)serializer.Deserialize(stringReader);
-            return versionViewModel;
+            return (VersionDataViewModel)serializer.Deserialize(stringReader);
         }
         #endregion
 
@@ -396,7 +395,7 @@ namespace Valtara.ElsaVia.Shared.Shared.Managers
                         FenreRoDatabase.SaveItemsUsingTemp<ProductType>(versionData.ProductTypes);
                         e.LastBusinessEntityType = BusinessEntityType.ProductType;
                         //Save the Promotions
-                        FenreRoDatabase.SaveItemsUsingTemp<Data.Entities.Promotion>(versionData.Promotions);
+                        FenreRoDatabase.SaveItemsUsingTemp<Promotion>(versionData.Promotions);
                         e.LastBusinessEntityType = BusinessEntityType.Promotion;
                         //Save the Resource Files
                         FenreRoDatabase.SaveItemsUsingTemp<ResourceFile>(versionData.ResourceFiles);
@@ -481,8 +480,7 @@ namespace Valtara.ElsaVia.Shared.Shared.Managers
 
         public static string GetResourceImagesPath()
         {
-            var resourceImagesPath = "";
-            resourceImagesPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ResourceImages\\");
+            var resourceImagesPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ResourceImages\\");
             if (!Directory.Exists(resourceImagesPath))
             {
                 Directory.CreateDirectory(resourceImagesPath);

@@ -14,8 +14,7 @@ namespace Valtara.ElsaVia.Common.Models.DTOs
         public string Details { get; set; }
         public override List<string> Validate()
         {
-            List<string> TempList = base.Validate();
-            return TempList;
+            return base.Validate();
         }
     }
 
