@@ -6,6 +6,7 @@ using Valtara.ElsaVia.Windows.Helpers;
 using Valtara.ElsaVia.Windows.Core;
 using Valtara.ElsaVia.Shared.Shared.Extensions;
 using System.Text;
+using Valtara.ElsaVia.Common.Constants;
 using Valtara.ElsaVia.Windows.Pages;
 
 namespace Valtara.ElsaVia.Windows.Extensions
@@ -56,8 +57,8 @@ namespace Valtara.ElsaVia.Windows.Extensions
             sb.Append(ShankStyleName);
             sb.AppendLine(" Shank");
 
-            // Only type ID 1 shows a blade count; every other type shows its grit.
-            if(Product.ProductTypeID == 1) //brush, show brush count
+            // Only carbides show a blade count; every other type shows its grit.
+            if(Product.IsCarbide())
             {
                 sb.AppendLine(Product.NumberOfBlades + " Blades");
             } else
@@ -74,7 +75,7 @@ namespace Valtara.ElsaVia.Windows.Extensions
             {
                 Style = (Style)FindResource("FontAwesome"),
                 HorizontalAlignment = HorizontalAlignment.Right,
-                Text = "\uF054"
+                Text = FontAwesomeIcons.RightArrow.ToString()
             };
 
             stackPanel.Children.Add(textBlockArrow);

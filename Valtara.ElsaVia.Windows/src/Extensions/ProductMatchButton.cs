@@ -1,4 +1,5 @@
 using Valtara.ElsaVia.Common.Enums;
+using Valtara.ElsaVia.Common.Constants;
 using Valtara.ElsaVia.Shared.Shared.Models.Views;
 using System;
 using System.Windows;
@@ -43,7 +44,7 @@ namespace Valtara.ElsaVia.Windows.Extensions
                 R = Convert.ToByte(model.MatchColorR),
                 G = Convert.ToByte(model.MatchColorG),
                 B = Convert.ToByte(model.MatchColorB),
-                A = Convert.ToByte(199)
+                A = 199
             });
 
             var grid = new Grid();
@@ -115,7 +116,7 @@ namespace Valtara.ElsaVia.Windows.Extensions
                 var textBlockArrow = new TextBlock
                 {
                     FontSize = iconFontSize,
-                    Text = "\uF054",
+                    Text = FontAwesomeIcons.RightArrow.ToString(),
                     Style = (Style)FindResource("FontAwesome"),
                     Margin = new Thickness(125, 128, 0, 0),
                 };

@@ -1,4 +1,5 @@
 using Valtara.ElsaVia.Shared.Shared.Models.Views;
+using Valtara.ElsaVia.Common.Constants;
 using System.Windows;
 using System.Windows.Controls;
 using Valtara.ElsaVia.Shared.Shared.Managers;
@@ -55,7 +56,7 @@ namespace Valtara.ElsaVia.Windows.Extensions
 
             var textBlockArrow = new TextBlock();
             textBlockArrow.Style = (System.Windows.Style)FindResource("PromotionsDetailsFABlock");
-            textBlockArrow.Text = "\uF054";
+            textBlockArrow.Text = FontAwesomeIcons.RightArrow.ToString();
             grid.Children.Add(textBlockArrow);
 
             newButton.Content = grid;

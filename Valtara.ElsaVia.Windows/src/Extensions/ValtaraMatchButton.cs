@@ -1,4 +1,5 @@
 using Valtara.ElsaVia.Common.Enums;
+using Valtara.ElsaVia.Common.Constants;
 using Valtara.ElsaVia.Shared.Shared.Models.Views;
 using System;
 using System.Windows;
@@ -48,7 +49,7 @@ namespace Valtara.ElsaVia.Windows.Extensions
                 R = Convert.ToByte(model.MatchColorR),
                 G = Convert.ToByte(model.MatchColorG),
                 B = Convert.ToByte(model.MatchColorB),
-                A = Convert.ToByte(199)
+                A = 199
             });
 
             var grid = new Grid();
@@ -119,7 +120,7 @@ namespace Valtara.ElsaVia.Windows.Extensions
             var textBlockArrow = new TextBlock
             {
                 FontSize = iconFontSize,
-                Text = "\uF054",
+                Text = FontAwesomeIcons.RightArrow.ToString(),
                 Style = (Style)FindResource("FontAwesome"),
                 Margin = new Thickness(140, 90, 0, 0),
             };

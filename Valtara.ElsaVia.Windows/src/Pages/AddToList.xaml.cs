@@ -28,7 +28,7 @@ namespace Valtara.ElsaVia.Windows.Pages
 			InitializeComponent();
 
 			productDisplay = display;
-			product = p as ProductViewModel;
+			product = p;
 
 			ProductDescriptionLabel.Text = product.Description;
 		}

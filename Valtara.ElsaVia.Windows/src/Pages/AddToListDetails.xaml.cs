@@ -8,6 +8,7 @@ using System.Windows.Controls;
 using Valtara.ElsaVia.Shared.Shared;
 using Valtara.ElsaVia.Shared.Shared.Managers;
 using Valtara.ElsaVia.Common.Enums;
+using Valtara.ElsaVia.Common.Constants;
 
 using Valtara.ElsaVia.Shared.Shared.Models.Views;
 
@@ -26,7 +27,7 @@ namespace Valtara.ElsaVia.Windows.Pages
 
 		public AddToListDetails(ProductViewModel p, Page display, MyListTypes type)
 		{
-			product = p as ProductViewModel;
+			product = p;
 			listType = type;
 
 			InitializeComponent();
@@ -76,7 +77,7 @@ namespace Valtara.ElsaVia.Windows.Pages
 
 				TextBlock FATextBlock = new TextBlock();
 				FATextBlock.Style = (Style)FindResource("AddToListButtonFABlock");
-				FATextBlock.Text = "\xF067";
+				FATextBlock.Text = FontAwesomeIcons.Plus.ToString();
 				newGrid.Children.Add(FATextBlock);
 
 				TextBlock NumberTextBlock = new TextBlock();

@@ -1,5 +1,6 @@
 using Valtara.ElsaVia.Shared.Shared.Managers;
 using Valtara.ElsaVia.Shared.Shared.Models.Views;
+using Valtara.ElsaVia.Common.Constants;
 using Valtara.ElsaVia.Windows.Extensions;
 using Valtara.ElsaVia.Windows.Helpers;
 using Valtara.ElsaVia.Windows.Properties;
@@ -141,7 +142,7 @@ namespace Valtara.ElsaVia.Windows.Pages
 
                 TextBlock shapeArrowTextBlock = new TextBlock();
                 shapeArrowTextBlock.Style = (Style)FindResource("BrandTypeShapeButtonFABlock");
-                shapeArrowTextBlock.Text = "\uF054";
+                shapeArrowTextBlock.Text = FontAwesomeIcons.RightArrow.ToString();
                 shapeGrid.Children.Add(shapeArrowTextBlock);
 
                 shapeButton.Content = shapeGrid;

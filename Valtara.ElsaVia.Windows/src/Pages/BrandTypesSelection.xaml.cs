@@ -1,5 +1,6 @@
 using Valtara.ElsaVia.Shared.Shared.Managers;
 using Valtara.ElsaVia.Shared.Shared.Models.Views;
+using Valtara.ElsaVia.Common.Constants;
 using Valtara.ElsaVia.Windows.Extensions;
 using Valtara.ElsaVia.Windows.Helpers;
 using System.Collections.Generic;
@@ -42,7 +43,7 @@ namespace Valtara.ElsaVia.Windows.Pages
 
                 TextBlock typeArrow = new TextBlock();
                 typeArrow.Style = (Style)FindResource("BrandTypeButtonFABlock");
-                typeArrow.Text = "\uF054";
+                typeArrow.Text = FontAwesomeIcons.RightArrow.ToString();
                 brandGrid.Children.Add(typeArrow);
 
                 brandButton.Content = brandGrid;

@@ -81,9 +81,9 @@ namespace Valtara.ElsaVia.Windows.Pages
 
         public void AddLabel()
         {
-            Label burgerSKUsLabel = new Label();
-            burgerSKUsLabel.Content = "You currently have no SKUs in your bur order form list.";
-            BurOrderListWrapPanel.Children.Add(burgerSKUsLabel);
+            Label emptySKUListLabel = new Label();
+            emptySKUListLabel.Content = "You currently have no SKUs in your bur order form list.";
+            BurOrderListWrapPanel.Children.Add(emptySKUListLabel);
         }
 
         private void BurOrderSendButton_Click(object sender, System.Windows.RoutedEventArgs e)

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System;
 using System.Windows.Controls;
 using System.Windows.Media;
+using Colors = Valtara.ElsaVia.Common.Constants.Colors;
 
 namespace Valtara.ElsaVia.Windows.Pages
 {
@@ -26,18 +27,18 @@ namespace Valtara.ElsaVia.Windows.Pages
 
         private void SetButtonColors()
         {
-            // Convert.ToByte throws OverflowException outside 0–255, so each channel must stay in
-            // that range.
-            var sampleRequestColor = new SolidColorBrush(new Color() { R = Convert.ToByte(46), G = Convert.ToByte(123), B = Convert.ToByte(133), A = Convert.ToByte(colorOpacity) });
+            // The channels are brand colours from Colors, constants that the compiler checks fit
+            // in a byte.
+            var sampleRequestColor = new SolidColorBrush(new Color() { R = Colors.Teal.R, G = Colors.Teal.G, B = Colors.Teal.B, A = colorOpacity });
             SampleRequestLinkButton.Background = sampleRequestColor;
 
-            var SKUListColor = new SolidColorBrush(new Color() { R = Convert.ToByte(109), G = Convert.ToByte(160), B = Convert.ToByte(42), A = Convert.ToByte(colorOpacity) });
+            var SKUListColor = new SolidColorBrush(new Color() { R = Colors.Green.R, G = Colors.Green.G, B = Colors.Green.B, A = colorOpacity });
             SKUEmailListLinkButton.Background = SKUListColor;
 
-            var BurOrderFormColor = new SolidColorBrush(new Color() { R = Convert.ToByte(80), G = Convert.ToByte(43), B = Convert.ToByte(87), A = Convert.ToByte(colorOpacity) });
+            var BurOrderFormColor = new SolidColorBrush(new Color() { R = Colors.Purple.R, G = Colors.Purple.G, B = Colors.Purple.B, A = colorOpacity });
             BurOrderFormLinkButton.Background = BurOrderFormColor;
 
-            var BurLabelFormColor = new SolidColorBrush(new Color() { R = Convert.ToByte(44), G = Convert.ToByte(69), B = Convert.ToByte(74), A = Convert.ToByte(colorOpacity) });
+            var BurLabelFormColor = new SolidColorBrush(new Color() { R = Colors.DarkGreenGray.R, G = Colors.DarkGreenGray.G, B = Colors.DarkGreenGray.B, A = colorOpacity });
             BurLabelFormLinkButton.Background = BurLabelFormColor;
         }
 
@@ -50,7 +51,7 @@ namespace Valtara.ElsaVia.Windows.Pages
         }
 
         //Navigates to the Bur Order Form Page
-        private void BurOrderFormLinkButton_Copy_Click(object sender, System.Windows.RoutedEventArgs e)
+        private void BurOrderFormLinkButton_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             // This handler is named in CartMenu.xaml, so renaming it means updating the Click
             // attribute there. A new page is created on each visit, so the form reloads its SKU

@@ -3,6 +3,8 @@ using System.Windows;
 using System.Windows.Media;
 using Valtara.ElsaVia.Windows.Helpers;
 using System.Windows.Controls;
+using Valtara.ElsaVia.Common.Enums;
+using Colors = Valtara.ElsaVia.Common.Constants.Colors;
 
 namespace Valtara.ElsaVia.Windows.Pages
 {
@@ -25,126 +27,125 @@ namespace Valtara.ElsaVia.Windows.Pages
         }
 
         /// <summary>
-        /// Each button gets its own RGB with the shared alpha. Convert.ToByte throws
-        /// OverflowException for a value outside 0–255, so a bad channel value fails when the menu
-        /// is built.
+        /// Each button gets its own brand colour from Colors with the shared alpha. The channels are
+        /// constants, so the compiler checks that each fits in a byte.
         /// </summary>
         private void SetButtonColors()
         {
             CarbideRotaryLinkButton.Background = new SolidColorBrush(new Color()
             {
-                R = Convert.ToByte(133),
-                G = Convert.ToByte(113),
-                B = Convert.ToByte(77),
-                A = Convert.ToByte(colorOpacity)
+                R = Colors.MidwestCarbideBlue.R,
+                G = Colors.MidwestCarbideBlue.G,
+                B = Colors.MidwestCarbideBlue.B,
+                A = colorOpacity
             });
 
             DiamondRotaryLinkButton.Background = new SolidColorBrush(new Color()
             {
-                R = Convert.ToByte(99),
-                G = Convert.ToByte(50),
-                B = Convert.ToByte(56),
-                A = Convert.ToByte(colorOpacity)
+                R = Colors.MidwestDiamondMaroon.R,
+                G = Colors.MidwestDiamondMaroon.G,
+                B = Colors.MidwestDiamondMaroon.B,
+                A = colorOpacity
             });
 
             ONCEDiamondLinkButton.Background = new SolidColorBrush(new Color()
             {
-                R = Convert.ToByte(95),
-                G = Convert.ToByte(131),
-                B = Convert.ToByte(156),
-                A = Convert.ToByte(colorOpacity)
+                R = Colors.MidwestONCEDiamondBlue.R,
+                G = Colors.MidwestONCEDiamondBlue.G,
+                B = Colors.MidwestONCEDiamondBlue.B,
+                A = colorOpacity
             });
 
             SKUFinderLinkButton.Background = new SolidColorBrush(new Color()
             {
-                R = Convert.ToByte(188),
-                G = Convert.ToByte(119),
-                B = Convert.ToByte(44),
-                A = Convert.ToByte(colorOpacity)
+                R = Colors.Orange.R,
+                G = Colors.Orange.G,
+                B = Colors.Orange.B,
+                A = colorOpacity
             });
 
             SampleRequestLinkButton.Background = new SolidColorBrush(new Color()
             {
-                R = Convert.ToByte(46),
-                G = Convert.ToByte(123),
-                B = Convert.ToByte(133),
-                A = Convert.ToByte(colorOpacity)
+                R = Colors.Teal.R,
+                G = Colors.Teal.G,
+                B = Colors.Teal.B,
+                A = colorOpacity
             });
 
             SKUEmailListLinkButton.Background = new SolidColorBrush(new Color()
             {
-                R = Convert.ToByte(109),
-                G = Convert.ToByte(160),
-                B = Convert.ToByte(42),
-                A = Convert.ToByte(colorOpacity)
+                R = Colors.Green.R,
+                G = Colors.Green.G,
+                B = Colors.Green.B,
+                A = colorOpacity
             });
 
             BurOrderFormLinkButton.Background = new SolidColorBrush(new Color()
             {
-                R = Convert.ToByte(80),
-                G = Convert.ToByte(43),
-                B = Convert.ToByte(87),
-                A = Convert.ToByte(colorOpacity)
+                R = Colors.Purple.R,
+                G = Colors.Purple.G,
+                B = Colors.Purple.B,
+                A = colorOpacity
             });
 
             BurLabelFormLinkButton.Background = new SolidColorBrush(new Color()
             {
-                R = Convert.ToByte(44),
-                G = Convert.ToByte(69),
-                B = Convert.ToByte(74),
-                A = Convert.ToByte(colorOpacity)
+                R = Colors.DarkGreenGray.R,
+                G = Colors.DarkGreenGray.G,
+                B = Colors.DarkGreenGray.B,
+                A = colorOpacity
             });
 
             PromotionsLinkButton.Background = new SolidColorBrush(new Color()
             {
-                R = Convert.ToByte(39),
-                G = Convert.ToByte(84),
-                B = Convert.ToByte(169),
-                A = Convert.ToByte(colorOpacity)
+                R = Colors.Blue.R,
+                G = Colors.Blue.G,
+                B = Colors.Blue.B,
+                A = colorOpacity
             });
 
             RequestRepLinkButton.Background = new SolidColorBrush(new Color()
             {
-                R = Convert.ToByte(148),
-                G = Convert.ToByte(54),
-                B = Convert.ToByte(55),
-                A = Convert.ToByte(colorOpacity)
+                R = Colors.Red.R,
+                G = Colors.Red.G,
+                B = Colors.Red.B,
+                A = colorOpacity
             });
 
             HelpLinkButton.Background = new SolidColorBrush(new Color()
             {
-                R = Convert.ToByte(205),
-                G = Convert.ToByte(86),
-                B = Convert.ToByte(44),
-                A = Convert.ToByte(colorOpacity)
+                R = Colors.BrightOrange.R,
+                G = Colors.BrightOrange.G,
+                B = Colors.BrightOrange.B,
+                A = colorOpacity
             });
 
             ChooseDistributorLinkButton.Background = new SolidColorBrush(new Color()
             {
-                R = Convert.ToByte(82),
-                G = Convert.ToByte(86),
-                B = Convert.ToByte(89),
-                A = Convert.ToByte(colorOpacity)
+                R = Colors.Gray.R,
+                G = Colors.Gray.G,
+                B = Colors.Gray.B,
+                A = colorOpacity
             });
         }
 
         /// <summary>
-        /// These three buttons differ only in the number passed to
-        /// UIHelper.BrandGroupingPageSelection. Keep each number tied to its button.
+        /// These three buttons differ only in the brand grouping passed to
+        /// UIHelper.BrandGroupingPageSelection. Keep each grouping tied to its button.
         /// </summary>
         private void CarbideRotaryLinkButton_Click(object sender, RoutedEventArgs e)
         {
-            UIHelper.BrandGroupingPageSelection(1);
+            UIHelper.BrandGroupingPageSelection((int)BrandGroupingEnum.Carbide_Rotary_Instruments);
         }
 
         private void DiamondRotaryLinkButton_Click(object sender, RoutedEventArgs e)
         {
-            UIHelper.BrandGroupingPageSelection(2);
+            UIHelper.BrandGroupingPageSelection((int)BrandGroupingEnum.Diamond_Rotary_Instruments);
         }
 
         private void ONCEDiamondLinkButton_Click(object sender, RoutedEventArgs e)
         {
-            UIHelper.BrandGroupingPageSelection(3);
+            UIHelper.BrandGroupingPageSelection((int)BrandGroupingEnum.ONCE_Diamonds);
         }
 
         private void SKUFinderLinkButton_Click(object sender, RoutedEventArgs e)
@@ -173,7 +174,7 @@ namespace Valtara.ElsaVia.Windows.Pages
         /// The XAML wires BurOrderFormLinkButton to this handler by name, so renaming it also means
         /// changing the Click attribute.
         /// </summary>
-        private void BurOrderFormLinkButton_Copy_Click(object sender, RoutedEventArgs e)
+        private void BurOrderFormLinkButton_Click(object sender, RoutedEventArgs e)
         {
             Utility.Navigate(new BurOrderForm());
         }

@@ -33,11 +33,11 @@ namespace Valtara.ElsaVia.Windows.Pages
             this.ItemNumberBlock.Text = this.model.CompetitorSKUNumber;
             this.ProductDescriptionBlock.Text = this.model.CompetitorProduct.Description;
 
-            int totalDents = this.model.ValtaraProductIDMatches.Count();
+            int matchCount = this.model.ValtaraProductIDMatches.Count();
 
             // One button per in-house match, each given its index into ValtaraProductIDMatches;
             // with no matches the panel stays empty.
-            for (int i = 0; i < totalDents; i++)
+            for (int i = 0; i < matchCount; i++)
             {
                 Extensions.ValtaraMatchButton matchButton = new Extensions.ValtaraMatchButton(this.model, i);
                 matchButton.RenderContent(this.OptionsWrapPanel);

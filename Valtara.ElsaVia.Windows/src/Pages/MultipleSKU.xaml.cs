@@ -89,9 +89,7 @@ namespace Valtara.ElsaVia.Windows.Pages
 
             try
             {
-                var results =
-                    ((DataManager.SearchCompetitorSKUsForMatches(searchParams, sessionGUIDForObjects)));
-                e.Result = results;
+                e.Result = DataManager.SearchCompetitorSKUsForMatches(searchParams, sessionGUIDForObjects);
             }
             finally
             {

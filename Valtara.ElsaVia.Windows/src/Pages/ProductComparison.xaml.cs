@@ -18,8 +18,8 @@ namespace Valtara.ElsaVia.Windows.Pages
     {
         CompetitorProductWithMatchesViewModel model;
         ValtaraProductIDMatch match;
-        ProductViewModel cProduct;
-        ProductViewModel dProduct;
+        ProductViewModel competitorProduct;
+        ProductViewModel valtaraProduct;
         int matchIndex;
         bool showingValtara = true;
         bool promotionsActive = true;
@@ -42,13 +42,13 @@ namespace Valtara.ElsaVia.Windows.Pages
         private void RenderView()
         {
             // Setting local variables
-            cProduct = model.CompetitorProduct;
+            competitorProduct = model.CompetitorProduct;
             // The house product is looked up by the match's ProductID, and every house column
             // below reads it.
-            dProduct = DataManager.GetProduct(match.ProductID);
+            valtaraProduct = DataManager.GetProduct(match.ProductID);
             MatchNumberTextBlock.Text = model.MatchNumber.ToString();
             CompetitorItemNumberBlock.Text = model.CompetitorSKUNumber;
-            ManufacturerNameBlock.Text = cProduct.ManufacturerName;
+            ManufacturerNameBlock.Text = competitorProduct.ManufacturerName;
 
             // Render the stars back in a star symbol form, four asterisks = **** = label
             var stars = "";
@@ -61,7 +61,7 @@ namespace Valtara.ElsaVia.Windows.Pages
 
             MatchStarsBlock.Text = stars;
             MatchTypeBlock.Text = model.MatchTypeName;
-            MidwestDescription.Text = cProduct.Description;
+            MidwestDescription.Text = competitorProduct.Description;
 
             // Create styles from RGB Values
             SolidColorBrush CellColorStyle = new SolidColorBrush(
@@ -70,50 +70,50 @@ namespace Valtara.ElsaVia.Windows.Pages
                     R = Convert.ToByte(model.MatchColorR),
                     G = Convert.ToByte(model.MatchColorG),
                     B = Convert.ToByte(model.MatchColorB),
-                    A = Convert.ToByte(255)
+                    A = 255
                 });
 
             // Apply colors from map triangle
             MatchDescriptionContentGrid.Background = CellColorStyle;
 
             // Set Column Headers
-            CompetitorDetailsHeaderBlock.Text = cProduct.ManufacturerName + "\n" + cProduct.ProductTypeName;
-            ValtaraDetailsHeaderBlock.Text = "Contoso\n" + cProduct.ProductTypeName;
+            CompetitorDetailsHeaderBlock.Text = competitorProduct.ManufacturerName + "\n" + competitorProduct.ProductTypeName;
+            ValtaraDetailsHeaderBlock.Text = "Contoso\n" + competitorProduct.ProductTypeName;
 
-            CompetitorTypeDataBlock.Text = cProduct.ShapeNumber + " " + cProduct.ShapeName;
-            ValtaraTypeDataBlock.Text = dProduct.ShapeNumber + " " + dProduct.ShapeName;
+            CompetitorTypeDataBlock.Text = competitorProduct.ShapeNumber + " " + competitorProduct.ShapeName;
+            ValtaraTypeDataBlock.Text = valtaraProduct.ShapeNumber + " " + valtaraProduct.ShapeName;
 
-            CompetitorShankDataBlock.Text = cProduct.ShankStyleName;
-            ValtaraShankDataBlock.Text = dProduct.ShankStyleName;
+            CompetitorShankDataBlock.Text = competitorProduct.ShankStyleName;
+            ValtaraShankDataBlock.Text = valtaraProduct.ShankStyleName;
 
-            CompetitorDiameterDataBlock.Text = cProduct.FormatDiameter();
-            ValtaraDiameterDataBlock.Text = dProduct.FormatDiameter();
+            CompetitorDiameterDataBlock.Text = competitorProduct.FormatDiameter();
+            ValtaraDiameterDataBlock.Text = valtaraProduct.FormatDiameter();
 
-            CompetitorLengthDataBlock.Text = cProduct.FormatLength();
-            ValtaraLengthDataBlock.Text = dProduct.FormatLength();
+            CompetitorLengthDataBlock.Text = competitorProduct.FormatLength();
+            ValtaraLengthDataBlock.Text = valtaraProduct.FormatLength();
 
             // Only diamonds show grit; every other product type relabels the row "Blades:" and shows
             // blade counts.
-            if (cProduct.ProductTypeID == (int)ProductTypeIDs.Diamond)
+            if (competitorProduct.ProductTypeID == (int)ProductTypeIDs.Diamond)
             {
-                CompetitorGritBladeDataBlock.Text = cProduct.GritTypeName;
-                ValtaraGritBladeDataBlock.Text = dProduct.GritTypeName;
+                CompetitorGritBladeDataBlock.Text = competitorProduct.GritTypeName;
+                ValtaraGritBladeDataBlock.Text = valtaraProduct.GritTypeName;
             }
             else // Finishing strip will get the flex blades row
             {
                 GritBladesLabel.Content = "Blades:";
-                CompetitorGritBladeDataBlock.Text = cProduct.NumberOfBlades.ToString();
-                ValtaraGritBladeDataBlock.Text = dProduct.NumberOfBlades.ToString();
+                CompetitorGritBladeDataBlock.Text = competitorProduct.NumberOfBlades.ToString();
+                ValtaraGritBladeDataBlock.Text = valtaraProduct.NumberOfBlades.ToString();
             }
 
             // Only an empty string counts as no features; a null value takes the button branch
             // below.
-            CompetitorFeaturesDataBlock.Text = cProduct.SpecialFeatures == "" ? "None" : cProduct.SpecialFeatures;
-            ValtaraFeaturesDataBlock.Text = dProduct.SpecialFeatures == "" ? "None" : dProduct.SpecialFeatures;
+            CompetitorFeaturesDataBlock.Text = competitorProduct.SpecialFeatures == "" ? "None" : competitorProduct.SpecialFeatures;
+            ValtaraFeaturesDataBlock.Text = valtaraProduct.SpecialFeatures == "" ? "None" : valtaraProduct.SpecialFeatures;
 
             // When features are present, the text is hidden and a View button takes its place,
             // since the full text can be long.
-            if (cProduct.SpecialFeatures == "")
+            if (competitorProduct.SpecialFeatures == "")
             {
                 CompetitorFeaturesDataBlock.Visibility = Visibility.Visible;
                 CompetitorFeaturesButton.Visibility = Visibility.Hidden;
@@ -124,7 +124,7 @@ namespace Valtara.ElsaVia.Windows.Pages
                 CompetitorFeaturesButton.Visibility = Visibility.Visible;
             }
 
-            if (dProduct.SpecialFeatures == "")
+            if (valtaraProduct.SpecialFeatures == "")
             {
                 ValtaraFeaturesDataBlock.Visibility = Visibility.Visible;
                 ValtaraFeaturesButton.Visibility = Visibility.Hidden;
@@ -135,9 +135,9 @@ namespace Valtara.ElsaVia.Windows.Pages
                 ValtaraFeaturesButton.Visibility = Visibility.Visible;
             }
 
-            if (dProduct.LargeImageName != null)
+            if (valtaraProduct.LargeImageName != null)
             {
-                LargeImage.SetImage(dProduct.LargeImageName);
+                LargeImage.SetImage(valtaraProduct.LargeImageName);
             }
 
             // Build Item Numbers List
@@ -336,8 +336,8 @@ namespace Valtara.ElsaVia.Windows.Pages
             // Show message box with package contents of each product.  It's long, that's why this is here instead.
             MessageBox.Show(""
                     + "Special Features:\n\n"
-                    + "Competitor Features:\n" + (cProduct.SpecialFeatures == "" ? "None" : cProduct.SpecialFeatures)
-                    + "\n\nValtara Features:\n" + (dProduct.SpecialFeatures == "" ? "None" : dProduct.SpecialFeatures)
+                    + "Competitor Features:\n" + (competitorProduct.SpecialFeatures == "" ? "None" : competitorProduct.SpecialFeatures)
+                    + "\n\nValtara Features:\n" + (valtaraProduct.SpecialFeatures == "" ? "None" : valtaraProduct.SpecialFeatures)
                 );
         }
     }

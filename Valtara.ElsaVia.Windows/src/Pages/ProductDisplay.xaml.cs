@@ -82,9 +82,8 @@ namespace Valtara.ElsaVia.Windows.Pages
             ValtaraDiameterDataBlock.Text = product.FormatDiameter();
             ValtaraLengthDataBlock.Text = product.FormatLength();
 
-            // GetHashCode on an enum gives its underlying integer, which is compared with the
-            // stored type ID. Other product types show a blade count and relabel the row.
-            if (product.ProductTypeID == ProductTypeIDs.Diamond.GetHashCode())
+            // Diamonds show their grit. Other product types show a blade count and relabel the row.
+            if (product.ProductTypeID == (int)ProductTypeIDs.Diamond)
             {
                 ValtaraGritBladeDataBlock.Text = product.GritTypeName;
             }

@@ -1,4 +1,5 @@
 using Valtara.ElsaVia.Shared.Shared.Extensions;
+using Valtara.ElsaVia.Common.Enums;
 using Valtara.ElsaVia.Shared.Shared.Managers;
 using Valtara.ElsaVia.Shared.Shared.Models.DTOs;
 using Valtara.ElsaVia.Shared.Shared.Models.Views;
@@ -60,16 +61,16 @@ namespace Valtara.ElsaVia.Windows.Pages
         /// </summary>
         private void SingleSKUCompetitorSearchGo_Click(object sender, RoutedEventArgs e)
         {
-            var upc = this.SingleSKUCompetitorSearchInput.Text;
-            if(upc == "")
+            var competitorSKUNumber = this.SingleSKUCompetitorSearchInput.Text;
+            if(competitorSKUNumber == "")
             {
                 return;
             }
 
-            this.worker.RunWorkerAsync(upc);
+            this.worker.RunWorkerAsync(competitorSKUNumber);
         }
 
-        private void GoTtoMultipleSKUButton_Click(object sender, RoutedEventArgs e)
+        private void GoToMultipleSKUButton_Click(object sender, RoutedEventArgs e)
         {
             Utility.Navigate(new MultipleSKU());
         }
@@ -82,7 +83,7 @@ namespace Valtara.ElsaVia.Windows.Pages
         {
             this.worker.ReportProgress(1);
 
-            var upc = (string)e.Argument;
+            var competitorSKUNumber = (string)e.Argument;
             var sessionGuid = "";
             if (Settings.Default.HasConnection)
             {
@@ -90,8 +91,7 @@ namespace Valtara.ElsaVia.Windows.Pages
             }
             try
             {
-                var result = DataManager.SearchCompetitorSKUsForMatches(new CompetitorSKUSearchDTO { SKU1 = upc}, sessionGuid);
-                e.Result = result;
+                e.Result = DataManager.SearchCompetitorSKUsForMatches(new CompetitorSKUSearchDTO { SKU1 = competitorSKUNumber}, sessionGuid);
             }
             finally
             {
@@ -115,13 +115,13 @@ namespace Valtara.ElsaVia.Windows.Pages
 
         private void SearchDiamondShapesButton_Click(object sender, RoutedEventArgs e)
         {
-            var productType = DataManager.GetProductType(2);
+            var productType = DataManager.GetProductType((int)ProductTypeIDs.Diamond);
             Utility.Navigate(new BrandTypeShapes(null, productType));
         }
 
         private void SearchCarbideShapesButton_Click(object sender, RoutedEventArgs e)
         {
-            var productType = DataManager.GetProductType(1);
+            var productType = DataManager.GetProductType((int)ProductTypeIDs.Carbide);
             Utility.Navigate(new BrandTypeShapes(null, productType));
         }
 
