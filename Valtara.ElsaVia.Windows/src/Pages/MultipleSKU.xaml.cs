@@ -35,7 +35,7 @@ namespace Valtara.ElsaVia.Windows.Pages
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void Button_Click(object sender, RoutedEventArgs e)
+        private void SearchButton_Click(object sender, RoutedEventArgs e)
         {
             var searchParams = new CompetitorSKUSearchDTO
             {
